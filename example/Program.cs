@@ -1,0 +1,3 @@
+// The start: plays the scene as a player would.
+EnemySpawnManager manager = Scene.build();
+manager.startSpawning();

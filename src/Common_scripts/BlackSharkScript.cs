@@ -1,0 +1,7 @@
+public class BlackSharkScript : EnemyScript
+{
+    public void OnBlackSharkSpawn(float health, bool isKillShot)
+    {
+        onSpawn(health, isKillShot);
+    }
+}

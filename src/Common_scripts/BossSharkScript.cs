@@ -1,0 +1,7 @@
+public class BossSharkScript : EnemyScript
+{
+    public void OnBossSpawn(float health, bool isKillShot)
+    {
+        onSpawn(health, isKillShot);
+    }
+}

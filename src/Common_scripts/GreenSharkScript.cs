@@ -1,0 +1,7 @@
+public class GreenSharkScript : EnemyScript
+{
+    public void OnGreenSharkSpawn(float health, bool isKillShot)
+    {
+        onSpawn(health, isKillShot);
+    }
+}

@@ -1,0 +1,7 @@
+public class OrangeSharkScript : EnemyScript
+{
+    public void OnOrangeSharkSpawn(float health, bool isKillShot)
+    {
+        onSpawn(health, isKillShot);
+    }
+}

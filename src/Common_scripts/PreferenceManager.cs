@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public static class PreferenceManager
+{
+    private const string GAME_TUTORIAL_SHOWIN = "GameTutorialShowin";
+
+    public static bool getGameTutorialShowin()
+    {
+        return PlayerPrefs.GetInt(GAME_TUTORIAL_SHOWIN, 0) == 1;
+    }
+}
