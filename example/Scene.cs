@@ -1,17 +1,18 @@
+using System.Linq;
 using UnityEngine;
 
-// Does the Unity editor's part: lays out the scene that EnemySpawnManager's inspector fields expect; the host awakes it.
+// The editor's part (the scene EnemySpawnManager expects) and the player's (shooting).
 public static class Scene
 {
     public static EnemySpawnManager build()
     {
         GameObject spawnPoints = new GameObject("SharkSpawnPointParent");
         for (int i = 0; i < 4; i++)
-            point("SpawnPoint" + i, -30 + 20 * i, 40).transform.SetParent(spawnPoints.transform);
+            point(20 * i, 40).transform.SetParent(spawnPoints.transform);
         EnemySpawnManager manager = new GameObject("EnemySpawnManager").AddComponent<EnemySpawnManager>();
         manager.SharkSpawnPointParent = spawnPoints;
-        manager.tutorialPoints = new[] { point("TutorialPoint0", -10, 20), point("TutorialPoint1", 10, 20) };
-        manager.bossSpawnPoint = point("BossSpawnPoint", 0, 60).transform;
+        manager.tutorialPoints = new[] { point(10, 20), point(30, 20) };
+        manager.bossSpawnPoint = point(30, 60).transform;
         manager.levelCompleteOrBossShowDelay = 2f;
         manager.graySharkPrefab = prefab<GraySharkScript>();
         manager.greenSharkPrefab = prefab<GreenSharkScript>();
@@ -22,17 +23,32 @@ public static class Scene
         return manager;
     }
 
-    private static GameObject point(string name, float x, float z)
+    //shoots each shark as it comes, until the boss comes
+    public static void play(EnemySpawnManager manager)
     {
-        GameObject point = new GameObject(name);
+        for (int second = 0; second < 100 && !(manager.getEnemyList().LastOrDefault() is BossSharkScript); second++)
+        {
+            shootAll(manager);
+            UnityHost.Run(1f);
+        }
+    }
+
+    public static void shootAll(EnemySpawnManager manager)
+    {
+        foreach (EnemyScript shark in manager.getEnemyList())
+            if (shark.gameObject.activeSelf)
+                shark.takeDamage(1000f);
+    }
+
+    private static GameObject point(float x, float z)
+    {
+        GameObject point = new GameObject("Point");
         point.transform.position = new Vector3(x, 0, z);
         return point;
     }
 
     private static T prefab<T>() where T : Component, new()
     {
-        T prefab = new GameObject(typeof(T).Name).AddComponent<T>();
-        prefab.gameObject.SetActive(false);
-        return prefab;
+        return new GameObject(typeof(T).Name).AddComponent<T>();
     }
 }

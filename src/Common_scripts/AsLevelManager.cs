@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class AsLevelManager
 {
-    private const int BOSS_TYPE = 7;
     private int mLevel;
     private int mTotalEnemies;
     private int mGeneratedEnemies = 0;
@@ -31,10 +30,10 @@ public class AsLevelManager
 
     public float getBossHealth()
     {
-        return getEnemyHealth(BOSS_TYPE);
+        return getEnemyHealth(7);
     }
 
-    //a type among those the level has unlocked (one more each level, up to all four), -1 once all are out
+    //one more type each level, -1 once all are out
     public int generateEnemyId()
     {
         if (mGeneratedEnemies >= mTotalEnemies)

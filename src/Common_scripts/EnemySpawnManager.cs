@@ -25,6 +25,7 @@ public class EnemySpawnManager : MonoBehaviour
     private AsLevelManager asLevelManagerScript = null;
     #endregion variables
     public static event Action OnLevelCompleted;
+    public static event Action OnLevelStarted;
     private void Awake()
     {
         subsets = Methods.generateSubset("0123");
@@ -38,6 +39,10 @@ public class EnemySpawnManager : MonoBehaviour
     public void startSpawning()
     {
         asLevelManagerScript = new AsLevelManager();
+        if (OnLevelStarted != null)
+        {
+            OnLevelStarted();
+        }
         if (asLevelManagerScript.IsBossLevel())
         {
             ObjectPool.CreatePool<BossSharkScript>(bossPrefab, 1);
@@ -80,11 +85,13 @@ public class EnemySpawnManager : MonoBehaviour
                 GreenSharkScript greenShark = ObjectPoolExtensions.Spawn(greenSharkPrefab, getSharkSpawnPosition());
 
                 greenShark.OnGreenSharkSpawn(asLevelManagerScript.getEnemyHealth(1), isKillShot);
+                enemyList.Add(greenShark);
             }
             else
             {
                 GraySharkScript grayShark = ObjectPoolExtensions.Spawn(graySharkPrefab, sharkspawnLocation);
                 grayShark.OnGrayShark(asLevelManagerScript.getEnemyHealth(0), isKillShot);
+                enemyList.Add(grayShark);
             }
         }
     }
@@ -95,6 +102,7 @@ public class EnemySpawnManager : MonoBehaviour
 
     public void tutorialLevelComplete()
     {
+        PreferenceManager.setGameTutorialShowin(true);
         if (OnLevelCompleted != null)
         {
             OnLevelCompleted();
@@ -107,10 +115,18 @@ public class EnemySpawnManager : MonoBehaviour
         BossSharkScript boss = ObjectPoolExtensions.Spawn(bossPrefab, bossSpawnPoint.position);
         Debug.Log("$$$$$$ Boss Health $$$$$$$$$$$$$$:" + asLevelManagerScript.getBossHealth());
         boss.OnBossSpawn(asLevelManagerScript.getBossHealth(), false);
+        enemyList.Add(boss);
     }
     #endregion spawn Boss
 
     #region routine
+    IEnumerator tutorialSpawnRoutine()
+    {
+        yield return new WaitForSeconds(mStartSpawnDelay);
+        spawnTutorialSharks(TUTORIAL_ENEMIES - 1, false);
+        spawnTutorialSharks(1, true);
+    }
+
     IEnumerator spawnRoutine()
     {
         yield return new WaitForSeconds(mStartSpawnDelay);
@@ -149,6 +165,14 @@ public class EnemySpawnManager : MonoBehaviour
 
     public void spawnEnemyWithDirection()
     {
+        combinationString = subsets[pointCounter++ % subsets.Count];
+        spawnDirections = new int[combinationString.Length];
+        LMC.g_enemyUnitsRemaining += spawnDirections.Length;
+        for (int i = 0; i < spawnDirections.Length; i++)
+        {
+            spawnDirections[i] = combinationString[i] - '0';
+            spawnEnemy(spawnDirections[i], false);
+        }
     }
     #endregion routine
 
@@ -164,18 +188,22 @@ public class EnemySpawnManager : MonoBehaviour
             case 0:
                 GraySharkScript greyShark = ObjectPoolExtensions.Spawn(graySharkPrefab, getSharkSpawnPosition());
                 greyShark.OnGrayShark(asLevelManagerScript.getEnemyHealth(0), isKillShotShark);
+                enemyList.Add(greyShark);
                 break;
             case 1:
                 GreenSharkScript GreenShark = ObjectPoolExtensions.Spawn(greenSharkPrefab, getSharkSpawnPosition());
                 GreenShark.OnGreenSharkSpawn(asLevelManagerScript.getEnemyHealth(1), isKillShotShark);
+                enemyList.Add(GreenShark);
                 break;
             case 2:
                 OrangeSharkScript OrangeShark = ObjectPoolExtensions.Spawn(orangeSharkPrefab, getSharkSpawnPosition());
                 OrangeShark.OnOrangeSharkSpawn(asLevelManagerScript.getEnemyHealth(2), isKillShotShark);
+                enemyList.Add(OrangeShark);
                 break;
             case 3:
                 BlackSharkScript BlackShark = ObjectPoolExtensions.Spawn(blackSharkPrefab, getSharkSpawnPosition());
                 BlackShark.OnBlackSharkSpawn(asLevelManagerScript.getEnemyHealth(3), isKillShotShark);
+                enemyList.Add(BlackShark);
                 break;
             default:
                 break;
@@ -187,6 +215,7 @@ public class EnemySpawnManager : MonoBehaviour
     #region spawnEnemy
     private void spawnEnemy(int pEnemyType, bool isTutorial)
     {
+        spawnSharks(pEnemyType);
     }
     #endregion spawnEnemy
 
@@ -209,7 +238,7 @@ public class EnemySpawnManager : MonoBehaviour
             Debug.Log("list null");
         }
 
-        return sharkSpawPointList[UnityEngine.Random.Range(0, sharkSpawPointList.Count - 1)].transform.position;
+        return sharkSpawPointList[UnityEngine.Random.Range(0, sharkSpawPointList.Count)].transform.position;
     }
     #endregion  getSharkSpawnPosition
     #region calculateStageCompletionCash
@@ -281,6 +310,7 @@ public class EnemySpawnManager : MonoBehaviour
 
     public void killSpawning()
     {
+        StopAllCoroutines();
     }
     bool isKillShotShark;
     public Transform bossSpawnPoint;

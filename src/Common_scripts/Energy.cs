@@ -28,6 +28,5 @@ public class Energy
     {
         PlayerPrefs.SetInt("CurrentEnergy", GetInstance().CurrentEnergy);
         PlayerPrefs.SetString("LastTimeStampTicks", GetInstance().LastTimeStampTicks.ToString());
-        PlayerPrefs.Save();
     }
 }

@@ -8,6 +8,12 @@ public class GameStatePersistenceManager
         GameEnergyManagerInstance = GameEnergyManager.GetInstance();
     }
 
+    [RuntimeInitializeOnLoadMethod]
+    private static void RegisterLevelStartCallback()
+    {
+        EnemySpawnManager.OnLevelStarted += LevelStartCallbackFunction;
+    }
+
     private static void LevelStartCallbackFunction()
     {
         GameEnergyManagerInstance.ConsumeLevelEquivalentEnergy();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 public static class Methods
 {
-    //every non-empty combination of the characters, in order
     public static List<string> generateSubset(string set)
     {
         List<string> subsets = new List<string>();

@@ -14,8 +14,7 @@ public static class ObjectPool
 
     public static T Spawn<T>(T prefab, Vector3 position) where T : Component
     {
-        if (!mPools.ContainsKey(prefab))
-            mPools[prefab] = new Stack<Component>();
+        mPools.TryAdd(prefab, new Stack<Component>());
         T obj = mPools[prefab].Count > 0 ? (T)mPools[prefab].Pop() : Object.Instantiate(prefab);
         mPrefabs[obj] = prefab;
         obj.transform.position = position;

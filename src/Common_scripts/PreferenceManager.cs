@@ -8,4 +8,9 @@ public static class PreferenceManager
     {
         return PlayerPrefs.GetInt(GAME_TUTORIAL_SHOWIN, 0) == 1;
     }
+
+    public static void setGameTutorialShowin(bool shown)
+    {
+        PlayerPrefs.SetInt(GAME_TUTORIAL_SHOWIN, shown ? 1 : 0);
+    }
 }
