@@ -7,7 +7,7 @@ public class EnemySpawnManager : MonoBehaviour
 {
     private const float COMMON_SPAWN_POINT = 50f;
     private const int TUTORIAL_ENEMIES = 4;
-    #region editor variabls
+    #region editor variables
     public GameObject SharkSpawnPointParent;
     public float levelCompleteOrBossShowDelay;
     public GameObject LevelCompleteFailPrefab;
@@ -15,7 +15,7 @@ public class EnemySpawnManager : MonoBehaviour
     #region variables
     private float mStartSpawnDelay = 3f;
     private float mGrenadeNextActiveTime = 0.05f;
-    private float mBulletsTimerFistStart;
+    private float mBulletsTimerFirstStart;
     private int mTanksDestroyed = 0;
     private int mCoptersDestroyed = 0;
     private int mSoldiersDestroyed = 0;
@@ -233,12 +233,12 @@ public class EnemySpawnManager : MonoBehaviour
     #region getSharkSpawnPosition
     private Vector3 getSharkSpawnPosition()
     {
-        if (sharkSpawPointList == null)
+        if (sharkSpawnPointList == null)
         {
             Debug.Log("list null");
         }
 
-        return sharkSpawPointList[UnityEngine.Random.Range(0, sharkSpawPointList.Count)].transform.position;
+        return sharkSpawnPointList[UnityEngine.Random.Range(0, sharkSpawnPointList.Count)].transform.position;
     }
     #endregion  getSharkSpawnPosition
     #region calculateStageCompletionCash
@@ -257,10 +257,10 @@ public class EnemySpawnManager : MonoBehaviour
     #region saveSpawnPoints
     private void saveSpawnPoints()
     {
-        sharkSpawPointList = new List<GameObject>();
+        sharkSpawnPointList = new List<GameObject>();
         foreach (Transform child in SharkSpawnPointParent.transform)
         {
-            sharkSpawPointList.Add(child.gameObject);
+            sharkSpawnPointList.Add(child.gameObject);
         }
     }
     #endregion saveSpawnPoints
@@ -289,8 +289,8 @@ public class EnemySpawnManager : MonoBehaviour
         }
     }
     #endregion
-    #region variales
-    private List<GameObject> sharkSpawPointList;
+    #region variables
+    private List<GameObject> sharkSpawnPointList;
     private List<EnemyScript> enemyList;
     private int tutorialEnemyCounter;
     List<string> subsets;
