@@ -7,7 +7,7 @@ public class JobsTests
     private static EnemySpawnManager start(int level, bool tutorialShown)
     {
         LMC.g_currentLevel = level;
-        PreferenceManager.setGameTutorialShowin(tutorialShown);
+        PreferenceManager.setGameTutorialShown(tutorialShown);
         EnemySpawnManager manager = Scene.build();
         manager.startSpawning();
         return manager;
@@ -50,7 +50,7 @@ public class JobsTests
         Assert.Equal("Gray Gray Gray Green", kinds(manager));
         Assert.True(Constants.isTutorialKillShot);
         manager.tutorialLevelComplete();
-        Assert.True(PreferenceManager.getGameTutorialShowin());
+        Assert.True(PreferenceManager.getGameTutorialShown());
     }
 
     [Fact]

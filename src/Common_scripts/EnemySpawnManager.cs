@@ -47,7 +47,7 @@ public class EnemySpawnManager : MonoBehaviour
         {
             ObjectPool.CreatePool<BossSharkScript>(bossPrefab, 1);
         }
-        if (!PreferenceManager.getGameTutorialShowin())
+        if (!PreferenceManager.getGameTutorialShown())
         {
             //RESETTING TOTAL ENEMY COUNT 
             Constants.totalEnemies = TUTORIAL_ENEMIES;
@@ -102,7 +102,7 @@ public class EnemySpawnManager : MonoBehaviour
 
     public void tutorialLevelComplete()
     {
-        PreferenceManager.setGameTutorialShowin(true);
+        PreferenceManager.setGameTutorialShown(true);
         if (OnLevelCompleted != null)
         {
             OnLevelCompleted();

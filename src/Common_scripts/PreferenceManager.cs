@@ -2,15 +2,15 @@ using UnityEngine;
 
 public static class PreferenceManager
 {
-    private const string GAME_TUTORIAL_SHOWIN = "GameTutorialShowin";
+    private const string GAME_TUTORIAL_SHOWN = "GameTutorialShowin";
 
-    public static bool getGameTutorialShowin()
+    public static bool getGameTutorialShown()
     {
-        return PlayerPrefs.GetInt(GAME_TUTORIAL_SHOWIN, 0) == 1;
+        return PlayerPrefs.GetInt(GAME_TUTORIAL_SHOWN, 0) == 1;
     }
 
-    public static void setGameTutorialShowin(bool shown)
+    public static void setGameTutorialShown(bool shown)
     {
-        PlayerPrefs.SetInt(GAME_TUTORIAL_SHOWIN, shown ? 1 : 0);
+        PlayerPrefs.SetInt(GAME_TUTORIAL_SHOWN, shown ? 1 : 0);
     }
 }
