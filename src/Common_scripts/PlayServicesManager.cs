@@ -52,11 +52,11 @@ public class PlayServicesManager
         if (!Social.localUser.authenticated)      
             return;
         
-        Social.ReportProgress(achievementId, 100.0f, OnUnlockAC);
+        Social.ReportProgress(achievementId, 100.0f, OnUnlockAchievement);
     }
 
-    public static void OnUnlockAC(bool result){
-        Debug.Log("OnUnlockAC "+ result);
+    public static void OnUnlockAchievement(bool result){
+        Debug.Log("OnUnlockAchievement "+ result);
     }
 
     public static void ShowAchievement()
