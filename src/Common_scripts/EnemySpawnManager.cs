@@ -90,7 +90,7 @@ public class EnemySpawnManager : MonoBehaviour
             else
             {
                 GraySharkScript grayShark = ObjectPoolExtensions.Spawn(graySharkPrefab, sharkspawnLocation);
-                grayShark.OnGrayShark(asLevelManagerScript.getEnemyHealth(0), isKillShot);
+                grayShark.OnGraySharkSpawn(asLevelManagerScript.getEnemyHealth(0), isKillShot);
                 enemyList.Add(grayShark);
             }
         }
@@ -187,7 +187,7 @@ public class EnemySpawnManager : MonoBehaviour
         {
             case 0:
                 GraySharkScript greyShark = ObjectPoolExtensions.Spawn(graySharkPrefab, getSharkSpawnPosition());
-                greyShark.OnGrayShark(asLevelManagerScript.getEnemyHealth(0), isKillShotShark);
+                greyShark.OnGraySharkSpawn(asLevelManagerScript.getEnemyHealth(0), isKillShotShark);
                 enemyList.Add(greyShark);
                 break;
             case 1:

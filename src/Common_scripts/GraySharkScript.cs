@@ -1,6 +1,6 @@
 public class GraySharkScript : EnemyScript
 {
-    public void OnGrayShark(float health, bool isKillShot)
+    public void OnGraySharkSpawn(float health, bool isKillShot)
     {
         onSpawn(health, isKillShot);
     }
